@@ -171,6 +171,7 @@ public class GgRaycastShooter : MonoBehaviour
 					} else {
 						broadcaster.Hit(unpin, -ray.direction * force + Vector3.up * force/2, hit.point);
 					}
+					StartCoroutine (after (broadcaster));
 					float pw=broadcaster.puppetMaster.pinWeight;
 					float pm=broadcaster.puppetMaster.muscleWeight;
 				}
