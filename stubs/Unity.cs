@@ -116,7 +116,7 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag);
-		internal Component Add(Component c) { c.gameObject = this; components.Add(c); c.Call("Awake"); (c as MonoBehaviour)?.Wake(); return c; }
+		internal Component Add(Component c) { c.gameObject = this; components.Add(c); c.Call("Awake"); if (c is MonoBehaviour m) { m.on = m.started = false; m.enabled = true; } return c; }
 	}
 	public class Component : Object
 	{
@@ -140,7 +140,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		internal bool on, started;
-		internal void Wake() { on = started = false; enabled = true; }
 		public bool enabled { get => on; set { if (on != value) { on = value; Call(value ? "OnEnable" : "OnDisable"); } } }
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 		public void Invoke(string name, float t) => Engine.Run(this, Engine.Later(t, () => Call(name)), name);
