@@ -87,7 +87,7 @@ public class GgRaycastShooter : MonoBehaviour
 				sv.loop=1;
 				sv.Speed=0.75f;
 				sv.move_to=new Vector3(0.75f,1.5f,0.75f);
-				GameObject tet=Instantiate (uiblood) as GameObject;
+				GameObject tet=Instantiate (uiblood);
 				tet.transform.parent=uiblood.transform;
 				tet.transform.localScale=Vector3.one;
 				tet.SetActive(true);
@@ -135,7 +135,7 @@ public class GgRaycastShooter : MonoBehaviour
 					dmg=3;
 				}
 
-				GameObject num = Instantiate (Txt.gameObject, Txt.transform.position, Quaternion.identity) as GameObject;
+				GameObject num = Instantiate (Txt.gameObject, Txt.transform.position, Quaternion.identity);
 				Text t = num.GetComponent<Text> ();
 				// Example: inweapon 1, atk 2 and a roll of 15 give 20 + 9 + 15 = 44.
 				float m = (GameManager.me.inweapon + 1) * 10 + (GameManager.me.weapon [GameManager.me.inweapon].atk + 1) * 3 + Random.Range (10, 25);
