@@ -114,7 +114,6 @@ public class GgRaycastShooter : MonoBehaviour
 		easy.me.play_sound(easy.Sonnore.sonatk,transform.position);
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		RaycastHit hit;
-		hit =new RaycastHit();
 		if (Physics.Raycast(ray, out hit, 10000f, layers))
 		{
 			// Getting the collision broadcaster object (if hit a ragdoll limb)
@@ -172,8 +171,6 @@ public class GgRaycastShooter : MonoBehaviour
 						broadcaster.Hit(unpin, -ray.direction * force + Vector3.up * force/2, hit.point);
 					}
 					StartCoroutine (after (broadcaster));
-					float pw=broadcaster.puppetMaster.pinWeight;
-					float pm=broadcaster.puppetMaster.muscleWeight;
 				}
 				if (Random.Range (0, 100) > 75) {
 					count++;
