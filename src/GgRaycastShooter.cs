@@ -82,15 +82,15 @@ public class GgRaycastShooter : MonoBehaviour
 			if (life == 0) {
 				easy.me.finish ("Raty");
 			} else {
-				HotEnable sv=this.gameObject.AddComponent<HotEnable>();
-				sv.me=HotEnable.Do.shake;
-				sv.loop=1;
-				sv.Speed=0.75f;
-				sv.move_to=new Vector3(0.75f,1.5f,0.75f);
-				GameObject tet=Instantiate (uiblood);
-				tet.transform.parent=uiblood.transform;
-				tet.transform.localScale=Vector3.one;
-				tet.SetActive(true);
+				HotEnable shake=this.gameObject.AddComponent<HotEnable>();
+				shake.me=HotEnable.Do.shake;
+				shake.loop=1;
+				shake.Speed=0.75f;
+				shake.move_to=new Vector3(0.75f,1.5f,0.75f);
+				GameObject bloodCopy=Instantiate (uiblood);
+				bloodCopy.transform.parent=uiblood.transform;
+				bloodCopy.transform.localScale=Vector3.one;
+				bloodCopy.SetActive(true);
 			}
 			// Cancelling first makes repeated hits restart the 0.77 s delay instead of queuing
 			// several calls.
@@ -122,23 +122,23 @@ public class GgRaycastShooter : MonoBehaviour
 			Debug.Log ("HIT");
 			if (broadcaster != null)
 			{
-				float dmg=1;
+				float multiplier=1;
 				// Muscle 10 multiplies damage by 5, muscles 7 and 0 by 3, others by 1.
 				if (broadcaster.muscleIndex == 10) {
-					dmg=5;
+					multiplier=5;
 				}
 				if (broadcaster.muscleIndex == 7) {
-					dmg=3;
+					multiplier=3;
 				}
 				if (broadcaster.muscleIndex == 0) {
-					dmg=3;
+					multiplier=3;
 				}
 
 				GameObject num = Instantiate (Txt.gameObject, Txt.transform.position, Quaternion.identity);
 				Text t = num.GetComponent<Text> ();
 				// Example: inweapon 1, atk 2 and a roll of 15 give 20 + 9 + 15 = 44.
 				float m = (GameManager.me.inweapon + 1) * 10 + (GameManager.me.weapon [GameManager.me.inweapon].atk + 1) * 3 + Random.Range (10, 25);
-				m *= dmg;
+				m *= multiplier;
 				// Crit chance in percent is (def + 1) * 1.5; def 3 gives 6% for a 1.5x hit.
 				int chan = GameManager.me.weapon [GameManager.me.inweapon].def+1;
 				if (chan * 1.5f > Random.Range (0, 100)) {
